@@ -74,6 +74,10 @@ namespace WpfApplication1
 
         private void XamDataGrid_FieldLayoutInitialized(object sender, FieldLayoutInitializedEventArgs e)
         {
+            // The grid raises this event for the nested layout added below as well; its fields are set there.
+            if (e.FieldLayout.ParentFieldName == "ChildRows")
+                return;
+
             // Drops the fields the grid generated for this layout, so only the fields built below
             // are shown and names never collide.
             e.FieldLayout.Fields.Clear();
